@@ -1,0 +1,43 @@
+/*
+ * Builds a MIME message with an HTML body from a stored message's sender, recipient, subject and
+ * contents, then sends it over an SMTP connection that is opened, authenticated and closed on
+ * every call.
+ */
+using FinanceManagement.Infrastructure.Dto;
+using MailKit.Net.Smtp;
+using Microsoft.Extensions.Configuration;
+using MimeKit;
+using MimeKit.Text;
+
+namespace FinanceManagement.MessageService
+{
+    public class MailSender : IMailSender
+    {
+        public void SendHtmlEmail(MessageDto emailData)
+        {
+            var message = new MimeMessage();
+
+            // Display names are null, so only the bare addresses appear in the From and To
+            // headers.
+            message.From.Add(new MailboxAddress(null, emailData.From.Email));
+            message.To.Add(new MailboxAddress(null, emailData.Recepient.Email));
+            message.Subject = emailData.Subject;
+
+            var builder = new BodyBuilder
+            {
+                HtmlBody = emailData.Contents
+            };
+
+            message.Body = builder.ToMessageBody();
+
+            using var client = new SmtpClient();
+
+            client.Connect("smtp-mail.outlook.com", 587);
+            client.Authenticate("noreply@mailer.example", "<smtp-password>");
+            client.Send(message);
+            // Disconnect(true) sends QUIT to end the session cleanly before the using declaration
+            // disposes the client.
+            client.Disconnect(true);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+/*
+ * Starts the message service. It registers the infrastructure services and the mail sender in a DI
+ * container, resolves the message operation and the sender, and wraps them in the processor list.
+ * Each processor's loop is started without awaiting it, and the console thread then blocks on
+ * ReadLine until Enter is pressed. After that, the processors are stopped one after another before
+ * the final status line is printed.
+ */
+using FinanceManagement.MessageService.Processors;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace FinanceManagement.MessageService
+{
+    internal class MessageServiceProcess
+    {
+        public async Task Process()
+        {
+            Console.WriteLine("Initializing MessageService");
+
+            Console.Write("...Preparing procceses to be started: ");
+
+            var serviceCollection = new ServiceCollection();
+
+            serviceCollection.AddInfrastructure();
+            serviceCollection.AddTransient<IMailSender, MailSender>();
+
+            var builder = new ConfigurationBuilder()
+                .SetBasePath(Directory.GetCurrentDirectory())
+                .AddJsonFile("appsettings.json");
+            var configurationRoot = builder.Build();
+
+            var infrasctructureServices = serviceCollection.BuildServiceProvider();
+            // GetService returns null for an unregistered service instead of throwing.
+            var mailSender = infrasctructureServices.GetService<IMailSender>();
+            var messageOperation = infrasctructureServices.GetService<FinanceManagement.Infrastructure.Operations.Transients.IMessageOperation>();
+
+            var processors = new List<BaseProccessor>
+            {
+                new EmailProccessor(messageOperation, mailSender)
+            };
+
+            Console.WriteLine("Done");
+            Console.Write("...Discarding old messages: ");
+            Console.WriteLine("Done");
+
+            Console.Write("...Starting procceses: ");
+            Console.WriteLine("Done");
+
+            Console.WriteLine("MessageService is now listening to messages.");
+            Console.WriteLine("Press [Enter] to exit...");
+
+            foreach (var processor in processors)
+            {
+                // The task is discarded so that startup reaches the exit prompt while the loops
+                // keep running.
+                _ = processor.Process();
+            }
+
+            Console.ReadLine();
+
+            foreach (var processor in processors)
+            {
+                // Each Stop is awaited before the next one starts, so shutdown is sequential.
+                await processor.Stop();
+            }
+
+            Console.WriteLine("Stopping MessageService...Done");
+        }
+    }
+}

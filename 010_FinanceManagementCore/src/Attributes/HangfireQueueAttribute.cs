@@ -1,0 +1,28 @@
+/*
+ * Hangfire filter that checks each job as it is about to enter the Processing state and throws
+ * when the job has no arguments.
+ */
+using Hangfire.Client;
+using Hangfire.Common;
+using Hangfire.States;
+using FinanceManagement.Core.Common.Constants;
+using FinanceManagement.Core.Exceptions;
+
+namespace FinanceManagement.Core.Attributes;
+
+public class HangfireQueueAttribute : JobFilterAttribute, IElectStateFilter
+{
+    public string Queue { get; } = HangfireConstants.Worker;
+
+    public void OnStateElection(ElectStateContext context)
+    {
+        // Other state changes, such as enqueueing or failing, pass through unchecked.
+        if (context.CandidateState is not ProcessingState) return;
+
+        // Only the argument count is checked, not which arguments are present.
+        var argsCount = context.BackgroundJob.Job.Args.Count;
+        if (argsCount == 0)
+            throw new BaseException(
+                "No arguments provided. Hangfire job arguments should contain `EventTrackerId` and `CompanyId`!");
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * Exception base that pairs the message and cause with a log severity and a separate message meant
+ * for users.
+ */
+namespace FinanceManagement.Core.Exceptions;
+
+public class BaseException(string? m = null, System.Exception? e = null) : Exception(m, e)
+{
+    public ExceptionLogSeverity Severity { get; }
+    public string UserFriendlyMessage { get; set; }
+
+    public BaseException SetUserFriendlyMessage(string visibleMessage)
+    {
+        // Returns the same instance so the call can be chained onto a new exception before
+        // throwing it.
+        UserFriendlyMessage = visibleMessage;
+        return this;
+    }
+}
