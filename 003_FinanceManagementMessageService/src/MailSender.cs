@@ -13,6 +13,13 @@ namespace FinanceManagement.MessageService
 {
     public class MailSender : IMailSender
     {
+        private readonly IConfiguration _configuration;
+
+        public MailSender(IConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+
         public void SendHtmlEmail(MessageDto emailData)
         {
             var message = new MimeMessage();
@@ -32,8 +39,8 @@ namespace FinanceManagement.MessageService
 
             using var client = new SmtpClient();
 
-            client.Connect("smtp-mail.outlook.com", 587);
-            client.Authenticate("noreply@mailer.example", "<smtp-password>");
+            client.Connect(_configuration["MailSettings:SmtpServer"], int.Parse(_configuration["MailSettings:Port"]));
+            client.Authenticate(_configuration["MailSettings:Email"], _configuration["MailSettings:Password"]);
             client.Send(message);
             // Disconnect(true) sends QUIT to end the session cleanly before the using declaration
             // disposes the client.

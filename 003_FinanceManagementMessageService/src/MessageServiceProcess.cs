@@ -28,6 +28,7 @@ namespace FinanceManagement.MessageService
                 .SetBasePath(Directory.GetCurrentDirectory())
                 .AddJsonFile("appsettings.json");
             var configurationRoot = builder.Build();
+            serviceCollection.AddSingleton<IConfiguration>(configurationRoot);
 
             var infrasctructureServices = serviceCollection.BuildServiceProvider();
             // GetService returns null for an unregistered service instead of throwing.

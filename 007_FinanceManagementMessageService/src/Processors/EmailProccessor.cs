@@ -31,6 +31,7 @@ namespace FinanceManagement.MessageService.Processors
                 if (messageDto != null)
                 {
                     _mailSender.SendHtmlEmail(messageDto);
+                    _mailProcessedCountFromLastMinute++;
 
                     // After a send, the loop waits here and again below, so a 5-second minimum
                     // gives 10 seconds between sends.

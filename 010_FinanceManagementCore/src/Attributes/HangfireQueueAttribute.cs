@@ -1,6 +1,6 @@
 /*
- * Hangfire filter that checks each job as it is about to enter the Processing state and throws
- * when the job has no arguments.
+ * Hangfire filter that moves a job about to be enqueued onto the queue named by Queue, and checks
+ * each job as it is about to enter the Processing state, throwing when the job has no arguments.
  */
 using Hangfire.Client;
 using Hangfire.Common;
@@ -10,12 +10,18 @@ using FinanceManagement.Core.Exceptions;
 
 namespace FinanceManagement.Core.Attributes;
 
-public class HangfireQueueAttribute : JobFilterAttribute, IElectStateFilter
+public partial class HangfireQueueAttribute : JobFilterAttribute, IElectStateFilter
 {
     public string Queue { get; } = HangfireConstants.Worker;
 
     public void OnStateElection(ElectStateContext context)
     {
+        // Other candidate states, such as scheduled, pass through unchanged.
+        if (context.CandidateState is EnqueuedState enqueuedState)
+        {
+            enqueuedState.Queue = Queue;
+        }
+
         // Other state changes, such as enqueueing or failing, pass through unchecked.
         if (context.CandidateState is not ProcessingState) return;
 

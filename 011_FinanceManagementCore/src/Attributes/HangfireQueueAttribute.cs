@@ -1,5 +1,6 @@
 /*
- * Job filter attribute naming a queue and hooking Hangfire's job state election.
+ * Job filter attribute naming a queue and hooking Hangfire's job state election; Queue stands in
+ * the part of 010.
  */
 using Hangfire.Common;
 using Hangfire.States;
@@ -8,6 +9,5 @@ namespace FinanceManagement.Core.Attributes
 {
     public partial class HangfireQueueAttribute : JobFilterAttribute, IElectStateFilter
     {
-        public string Queue { get; }
     }
 }

@@ -1,22 +1,17 @@
 /*
- * Exception types that carry a log severity, a message for users, and an HTTP status.
+ * Exception types that carry a log severity, a message for users, and an HTTP status; their
+ * members stand in the parts of 010.
  */
 using System;
 using System.Net;
 
 namespace FinanceManagement.Core.Exceptions
 {
-    public class BaseException : Exception
+    public partial class BaseException : Exception
     {
-        public ExceptionLogSeverity Severity { get; }
-        /// <summary>
-        /// The only settable member here, unlike Severity and Status.
-        /// </summary>
-        public string UserFriendlyMessage { get; set; }
     }
 
-    public class HttpStatusCodeException : BaseException
+    public partial class HttpStatusCodeException : BaseException
     {
-        public HttpStatusCode Status { get; }
     }
 }

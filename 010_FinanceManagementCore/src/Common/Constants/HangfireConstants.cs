@@ -1,12 +1,9 @@
 /*
- * Names Hangfire queues, where the self queue is per machine: machine APP1 gives app1_self.
+ * Names Hangfire queues, where the self queue is per machine: machine APP1 gives the prefix app1.
  */
 namespace FinanceManagement.Core.Common.Constants;
 
-public static class HangfireConstants
+public static partial class HangfireConstants
 {
-    public static string SelfQueueName => $"{Environment.MachineName.ToLower()}_{Self}";
-
-    public const string Self = "self";
-    public const string Worker = "worker";
+    public static string QueuePrefix => Environment.MachineName.ToLower();
 }
