@@ -9,7 +9,7 @@ namespace FinanceManagement.MessageService
     public static class TempateHelper
     {
         private static readonly RazorLightEngine Engine = new RazorLightEngineBuilder()
-            .UseFileSystemProject(Path.Combine(AppContext.BaseDirectory, EmailTempatesConstants.Base))
+            .UseFileSystemProject(Path.Combine(AppContext.BaseDirectory, EmailTempatesConstants.Base), "")
             .UseMemoryCachingProvider()
             .Build();
 

@@ -19,7 +19,7 @@ namespace FinanceManagement.MessageService.Factories
             // A new engine with its own memory cache is built on each call, so the template is
             // compiled afresh every time.
             var engine = new RazorLightEngineBuilder()
-                  .UseFileSystemProject(Directory.GetCurrentDirectory())
+                  .UseFileSystemProject(Directory.GetCurrentDirectory(), "")
                   .UseMemoryCachingProvider()
                   .Build();
 
