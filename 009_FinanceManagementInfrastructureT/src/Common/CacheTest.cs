@@ -20,7 +20,7 @@ public class CacheTest : BaseUnitTest
     {
         var env = "staging";
         var builder = new ConfigurationBuilder()
-            .SetBasePath($"D:\\FinanceManagement\\FinanceManagement\\FinanceManagement.Infrastructure")
+            .SetBasePath(AppContext.BaseDirectory)
             .AddJsonFile($"appsettings.{env}.json", optional: false, reloadOnChange: true);
         Configuration = builder.Build();
         SetupServices();

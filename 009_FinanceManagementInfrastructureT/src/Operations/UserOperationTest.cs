@@ -18,7 +18,7 @@ public class UserOperationTest : BaseUnitTest
         // The settings file is required, so if it is missing Build throws and the test fails
         // during construction.
         var builder = new ConfigurationBuilder()
-            .SetBasePath($"D:\\FinanceManagement\\FinanceManagement\\FinanceManagement.Infrastructure")
+            .SetBasePath(AppContext.BaseDirectory)
             .AddJsonFile($"appsettings.{env}.json", optional: false, reloadOnChange: true);
         Configuration = builder.Build();
         SetupServices();
