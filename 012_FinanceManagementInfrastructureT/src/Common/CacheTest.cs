@@ -47,6 +47,17 @@ namespace FinanceManagement.Infrastructure.Test.Common
             Assert.Equal(cachekey, ck.Value);
         }
 
+        [Fact]
+        public async Task GetUserByIdCached_SecondLookup_ServedFromCache()
+        {
+            IUserOperation userOperation = Services.GetService<IUserOperation>();
+
+            var first = await userOperation.GetUserByIdCached(1);
+
+            Assert.Same(first, await userOperation.GetUserByIdCached(1));
+            Assert.NotSame(first, await userOperation.GetUserByIdAsync(1));
+        }
+
 
     }
 }
