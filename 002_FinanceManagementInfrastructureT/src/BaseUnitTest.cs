@@ -8,7 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace FinanceManagement.Infrastructure.Test
 {
-    public abstract class BaseUnitTest
+    public abstract class BaseUnitTest : IDisposable
     {
         protected ServiceProvider Services { get; private set; }
 
@@ -20,6 +20,11 @@ namespace FinanceManagement.Infrastructure.Test
         public void SetupServices()
         {
             (Services, Configuration) = ServiceRegistry.ConfigureServices();
+        }
+
+        public void Dispose()
+        {
+            Services.Dispose();
         }
     }
 }

@@ -2,8 +2,8 @@
  * Starts the message service. It registers the infrastructure services and the mail sender in a DI
  * container, resolves the message operation and the sender, and wraps them in the processor list.
  * Each processor's loop is started without awaiting it, and the console thread then blocks on
- * ReadLine until Enter is pressed. After that, the processors are stopped one after another before
- * the final status line is printed.
+ * ReadLine until Enter is pressed. After that, the processors are stopped one after another, and
+ * their loops are awaited before the final status line is printed.
  */
 using FinanceManagement.MessageService.Processors;
 using Microsoft.Extensions.Configuration;
@@ -50,11 +50,12 @@ namespace FinanceManagement.MessageService
             Console.WriteLine("MessageService is now listening to messages.");
             Console.WriteLine("Press [Enter] to exit...");
 
+            var running = new List<Task>();
             foreach (var processor in processors)
             {
-                // The task is discarded so that startup reaches the exit prompt while the loops
-                // keep running.
-                _ = processor.Process();
+                // The task is kept, not awaited, so that startup reaches the exit prompt while the
+                // loops keep running.
+                running.Add(processor.Process());
             }
 
             Console.ReadLine();
@@ -64,6 +65,9 @@ namespace FinanceManagement.MessageService
                 // Each Stop is awaited before the next one starts, so shutdown is sequential.
                 await processor.Stop();
             }
+
+            // Each loop finishes the batch it is sending before the service stops.
+            await Task.WhenAll(running);
 
             Console.WriteLine("Stopping MessageService...Done");
         }

@@ -24,7 +24,7 @@ namespace FinanceManagement.ValidityInformer
 
         public async Task Validate()
         {
-            var scope = Bootstrapper.Instance.ServiceProvider.CreateScope();
+            using var scope = Bootstrapper.Instance.ServiceProvider.CreateScope();
             var serviceProvider = scope.ServiceProvider;
 
             var subscriptionProcccessor = Helpers.InitializeService<SubscriptionProccessor>(serviceProvider);

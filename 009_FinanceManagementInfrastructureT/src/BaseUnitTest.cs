@@ -6,7 +6,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace FinanceManagement.Infrastructure.Test;
-public abstract class BaseUnitTest
+public abstract class BaseUnitTest : IDisposable
 {
     protected ServiceProvider Services { get; private set; }
     protected IConfiguration Configuration { get; set; }
@@ -24,5 +24,10 @@ public abstract class BaseUnitTest
 
         // Build service provider
         Services = serviceCollection.BuildServiceProvider();
+    }
+
+    public void Dispose()
+    {
+        Services.Dispose();
     }
 }

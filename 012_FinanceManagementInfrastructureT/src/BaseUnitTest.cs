@@ -5,7 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace FinanceManagement.Infrastructure.Test
 {
-    public abstract class BaseUnitTest
+    public abstract class BaseUnitTest : IDisposable
     {
         protected ServiceProvider Services { get; private set; }
         protected IConfiguration Configuration { get; private set; }
@@ -22,7 +22,7 @@ namespace FinanceManagement.Infrastructure.Test
         public void SetupServices()
         {
             //Config
-            IConfigurationBuilder builder = new ConfigurationBuilder().AddJsonFile("appsettings.json", optional: true, reloadOnChange: true);
+            IConfigurationBuilder builder = new ConfigurationBuilder().AddJsonFile("appsettings.json", optional: true, reloadOnChange: false);
             IConfigurationRoot devConfig = builder.Build();
 
             Configuration = builder.Build();
@@ -45,6 +45,11 @@ namespace FinanceManagement.Infrastructure.Test
 
             //Service settings
             new InfrastructureServiceInstaller().ConfigureAfterInstall(Services);
+        }
+
+        public void Dispose()
+        {
+            Services.Dispose();
         }
     }
 }

@@ -1,6 +1,7 @@
 /*
  * The message service 003 against the database and the SMTP stand-in: a pending e-mail row is sent
- * and ends Sent, and the reset-password message carries the login and the link.
+ * and ends Sent, one the SMTP server refuses goes back to Pending while the loop goes on, and the
+ * reset-password message carries the login and the link.
  */
 using FinanceManagement.Infrastructure.Models.Generated;
 using FinanceManagement.Infrastructure.Operations.Transients;
@@ -9,6 +10,7 @@ using FinanceManagement.MessageService.Factories;
 using FinanceManagement.MessageService.Processors;
 using FinanceManagement.Operations.Data;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using static FinanceManagement.Infrastructure.Enums.OperationsEnums;
@@ -57,6 +59,28 @@ namespace FinanceManagement.Infrastructure.Test.MessageService
             Assert.Equal((int)MessageStatuses.Sent, row.IdMessageStatus);
             var mails = Path.Combine(Environment.GetEnvironmentVariable("STUB_DIR") ?? "/tmp/finance-stubs", "mails");
             Assert.Contains(Directory.GetFiles(mails), file => File.ReadAllText(file).Contains(subject));
+        }
+
+        [Fact]
+        public async Task Process_SmtpRefuses_MessageBackToPendingAndLoopGoesOn()
+        {
+            using var context = new FinanceManagementContext(Configuration);
+            var row = new Message { FromEmail = "noreply@mailer.example", ToEmail = "to@finance.example", IdMessageType = (int)MessageTypes.Email,
+                IdMessageStatus = (int)MessageStatuses.Pending, Subject = $"test {Guid.NewGuid()}", Contents = "<p>body</p>", CreatedAt = DateTime.Now };
+            context.Messages.Add(row);
+            await context.SaveChangesAsync();
+            var closedPort = new ConfigurationBuilder().AddConfiguration(Configuration)
+                .AddInMemoryCollection(new Dictionary<string, string> { ["MailSettings:Port"] = "1" }).Build();
+
+            var processor = new EmailProccessor(Services.GetService<IMessageOperation>(), new MailSender(closedPort));
+            var loop = processor.Process();
+            await Task.Delay(2000);
+            Assert.False(loop.IsCompleted);
+            await processor.Stop();
+            await loop;
+
+            await context.Entry(row).ReloadAsync();
+            Assert.Equal((int)MessageStatuses.Pending, row.IdMessageStatus);
         }
     }
 }

@@ -24,20 +24,38 @@ namespace FinanceManagement.MessageService.Processors
         {
             while (shouldRun)
             {
-                var messages = await messageOperation.GetPendingMessages((int)MessageTypes.Email);
-
-                foreach (MessageDto message in messages)
+                try
                 {
-                    // Every message in the batch is moved to Sending before any of them is sent.
-                    messageOperation.ChangeStatus(message, (int)MessageStatuses.Sending).Wait();
+                    var messages = await messageOperation.GetPendingMessages((int)MessageTypes.Email);
+
+                    foreach (MessageDto message in messages)
+                    {
+                        // Every message in the batch is moved to Sending before any of them is sent.
+                        messageOperation.ChangeStatus(message, (int)MessageStatuses.Sending).Wait();
+                    }
+
+                    foreach (MessageDto message in messages)
+                    {
+                        try
+                        {
+                            mailSender.SendHtmlEmail(message);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed send goes back to Pending, so a later poll sends it again.
+                            Console.WriteLine($"Sending message {message.Id} failed: {ex.Message}");
+                            messageOperation.ChangeStatus(message, (int)MessageStatuses.Pending).Wait();
+                            continue;
+                        }
+
+                        // A message is marked Sent only after SendHtmlEmail returns.
+                        messageOperation.SetSent(message, (int)MessageStatuses.Sent).Wait();
+                    }
                 }
-
-                foreach (MessageDto message in messages)
+                catch (Exception ex)
                 {
-                    mailSender.SendHtmlEmail(message);
-                    // A message is marked Sent only after SendHtmlEmail returns. If sending
-                    // throws, the loop ends and that message keeps its Sending status.
-                    messageOperation.SetSent(message, (int)MessageStatuses.Sent).Wait();
+                    // The loop goes on with the next poll, so the service keeps listening.
+                    Console.WriteLine($"Sending e-mails failed: {ex.Message}");
                 }
 
                 await Task.Delay(500);

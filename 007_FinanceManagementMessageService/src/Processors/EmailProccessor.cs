@@ -7,6 +7,7 @@ using FinanceManagement.Infrastructure.Dto;
 using FinanceManagement.Infrastructure.Operations.Transients;
 using FinanceManagement.MessageService.Constants;
 using Microsoft.Extensions.Configuration;
+using static FinanceManagement.Infrastructure.Enums.OperationsEnums;
 
 namespace FinanceManagement.MessageService.Processors
 {
@@ -30,8 +31,17 @@ namespace FinanceManagement.MessageService.Processors
                 // When nothing is queued, the loop skips sending but still waits below.
                 if (messageDto != null)
                 {
-                    _mailSender.SendHtmlEmail(messageDto);
-                    _mailProcessedCountFromLastMinute++;
+                    try
+                    {
+                        _mailSender.SendHtmlEmail(messageDto);
+                        _mailProcessedCountFromLastMinute++;
+                    }
+                    catch (Exception ex)
+                    {
+                        // A failed send goes back to Pending, so a later round sends it again.
+                        Console.WriteLine($"Sending message {messageDto.Id} failed: {ex.Message}");
+                        await _messageOperation.ChangeStatus(messageDto, (int)MessageStatuses.Pending);
+                    }
 
                     // After a send, the loop waits here and again below, so a 5-second minimum
                     // gives 10 seconds between sends.

@@ -1,6 +1,7 @@
 /*
  * The message service 007 against the database and the SMTP stand-in, on its appsettings.json: the
- * loop sends a pending e-mail, and with IsSendNotificationsService false nothing is sent.
+ * loop sends a pending e-mail, one the SMTP server refuses goes back to Pending while the loop goes
+ * on, and with IsSendNotificationsService false nothing is sent.
  */
 using FinanceManagement.Infrastructure.Dto;
 using FinanceManagement.Infrastructure.Models.Generated;
@@ -41,6 +42,31 @@ public class EmailProccessorTest : BaseUnitTest
         await loop;
 
         Assert.True(Sent(subject));
+    }
+
+    [Fact]
+    public async Task Process_SmtpRefuses_MessageBackToPendingAndLoopGoesOn()
+    {
+        using var context = new FinanceManagementContext(Configuration);
+        // The oldest pending e-mail, so the loop takes it first.
+        var row = new Message { FromEmail = "noreply@mailer.example", ToEmail = "to@finance.example", IdMessageType = (int)MessageTypes.Email,
+            IdMessageStatus = (int)MessageStatuses.Pending, Subject = $"test {Guid.NewGuid()}", Contents = "<p>body</p>", CreatedAt = new DateTime(2000, 1, 1) };
+        context.Messages.Add(row);
+        await context.SaveChangesAsync();
+        var closedPort = new ConfigurationBuilder().AddConfiguration(Configuration)
+            .AddInMemoryCollection(new Dictionary<string, string> { ["MailSettings:Port"] = "1" }).Build();
+
+        var processor = new EmailProccessor(Services.GetRequiredService<IMessageOperation>(), new MailSender(closedPort));
+        var loop = processor.Process();
+        await Task.Delay(3000);
+        await context.Entry(row).ReloadAsync();
+        context.Messages.Remove(row);
+        await context.SaveChangesAsync();
+
+        Assert.False(loop.IsCompleted);
+        Assert.Equal((int)MessageStatuses.Pending, row.IdMessageStatus);
+        await processor.Stop();
+        await loop;
     }
 
     [Fact]
