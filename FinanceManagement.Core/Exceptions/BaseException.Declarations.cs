@@ -1,6 +1,5 @@
 /*
- * Exception types that carry a log severity, a message for users, and an HTTP status; their
- * members stand in the parts of 010.
+ * Exception types that carry a log severity, a message for users, and an HTTP status.
  */
 using System;
 using System.Net;

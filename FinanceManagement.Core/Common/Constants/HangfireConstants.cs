@@ -1,5 +1,5 @@
 /*
- * Names for Hangfire job queues; Self, Worker and SelfQueueName stand in the part of 005.
+ * Names for Hangfire job queues.
  */
 using System;
 

@@ -1,6 +1,6 @@
 /*
  * Exceptions that carry a log severity and an optional message for users, plus a subclass that
- * also holds an HTTP status; their members stand in the parts of 010.
+ * also holds an HTTP status.
  */
 using System.Net;
 

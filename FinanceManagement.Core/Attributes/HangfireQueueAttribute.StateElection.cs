@@ -1,6 +1,5 @@
 /*
- * Job filter attribute naming a queue and hooking Hangfire's job state election; Queue stands in
- * the part of 010.
+ * Job filter attribute naming a queue and hooking Hangfire's job state election.
  */
 using Hangfire.Common;
 using Hangfire.States;

@@ -1,6 +1,5 @@
 /*
- * A Hangfire job filter that moves a job about to be enqueued onto the queue named by Queue; its
- * members stand in the part of 010.
+ * A Hangfire job filter that moves a job about to be enqueued onto the queue named by Queue.
  */
 using Hangfire.Common;
 using Hangfire.States;
