@@ -1,5 +1,5 @@
 /*
- * The message service 003 against the database and the SMTP stand-in: a pending e-mail row is sent
+ * The message service against the database and the SMTP stand-in: a pending e-mail row is sent
  * and ends Sent, one the SMTP server refuses goes back to Pending while the loop goes on, and the
  * reset-password message carries the login and the link.
  */

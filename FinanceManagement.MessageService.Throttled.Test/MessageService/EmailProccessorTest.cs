@@ -1,5 +1,5 @@
 /*
- * The message service 007 against the database and the SMTP stand-in, on its appsettings.json: the
+ * The throttled message service against the database and the SMTP stand-in, on its appsettings.json: the
  * loop sends a pending e-mail, one the SMTP server refuses goes back to Pending while the loop goes
  * on, and with IsSendNotificationsService false nothing is sent.
  */
