@@ -18,14 +18,12 @@ public class BaseBenchmark {
 			.Build();
 
 		this.Services = new ServiceCollection()
-			.AddInfrastructureLayer(configuration => {
-				configuration.AddJsonFile("appsettings.json", false, true);
+			.AddInfrastructureLayer(builder => {
+				builder.AddJsonFile("appsettings.json", false, true);
 			})
 			.BuildServiceProvider();
 
 		using var scope = this.Services.CreateScope();
-		var databaseMigrationService = new DatabaseMigrationService(scope.ServiceProvider);
-
-		databaseMigrationService.MigrateDatabase();
+		new DatabaseMigrationService(scope.ServiceProvider).MigrateDatabase();
 	}
 }

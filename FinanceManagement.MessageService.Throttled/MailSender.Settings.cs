@@ -11,7 +11,7 @@ namespace FinanceManagement.MessageService
         private readonly IConfiguration _configuration;
         private readonly string _email;
         private readonly string _senderName;
-        private readonly string _smtpSersver;
+        private readonly string _smtpServer;
         private readonly string _port;
         private readonly string _password;
 
@@ -20,7 +20,7 @@ namespace FinanceManagement.MessageService
             _configuration = configuration;
             _email = configuration["MailSettings:Email"];
             _senderName = configuration["MailSettings:SenderName"];
-            _smtpSersver = configuration["MailSettings:SmtpServer"];
+            _smtpServer = configuration["MailSettings:SmtpServer"];
             _port = configuration["MailSettings:Port"];
             _password = configuration["MailSettings:Password"];
         }

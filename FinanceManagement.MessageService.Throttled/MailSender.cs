@@ -29,7 +29,7 @@ namespace FinanceManagement.MessageService
             mail.IsBodyHtml = true;
             mail.Subject = emailData.Subject;
 
-            using SmtpClient smtpClient = new(_smtpSersver, int.Parse(_port))
+            using SmtpClient smtpClient = new(_smtpServer, int.Parse(_port))
             {
                 UseDefaultCredentials = false,
                 Credentials = new NetworkCredential(_email, _password),

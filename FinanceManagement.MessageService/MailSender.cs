@@ -30,12 +30,10 @@ namespace FinanceManagement.MessageService
             message.To.Add(new MailboxAddress(null, emailData.Recepient.Email));
             message.Subject = emailData.Subject;
 
-            var builder = new BodyBuilder
+            message.Body = new BodyBuilder
             {
                 HtmlBody = emailData.Contents
-            };
-
-            message.Body = builder.ToMessageBody();
+            }.ToMessageBody();
 
             using var client = new SmtpClient();
 

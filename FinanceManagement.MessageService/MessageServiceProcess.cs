@@ -24,16 +24,16 @@ namespace FinanceManagement.MessageService
             serviceCollection.AddInfrastructure();
             serviceCollection.AddTransient<IMailSender, MailSender>();
 
-            var builder = new ConfigurationBuilder()
+            var configurationRoot = new ConfigurationBuilder()
                 .SetBasePath(Directory.GetCurrentDirectory())
-                .AddJsonFile("appsettings.json");
-            var configurationRoot = builder.Build();
+                .AddJsonFile("appsettings.json")
+                .Build();
             serviceCollection.AddSingleton<IConfiguration>(configurationRoot);
 
-            var infrasctructureServices = serviceCollection.BuildServiceProvider();
+            var serviceProvider = serviceCollection.BuildServiceProvider();
             // GetService returns null for an unregistered service instead of throwing.
-            var mailSender = infrasctructureServices.GetService<IMailSender>();
-            var messageOperation = infrasctructureServices.GetService<FinanceManagement.Infrastructure.Operations.Transients.IMessageOperation>();
+            var mailSender = serviceProvider.GetService<IMailSender>();
+            var messageOperation = serviceProvider.GetService<FinanceManagement.Infrastructure.Operations.Transients.IMessageOperation>();
 
             var processors = new List<BaseProccessor>
             {

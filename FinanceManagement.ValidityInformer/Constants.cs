@@ -5,7 +5,7 @@ namespace FinanceManagement.ValidityInformer
 {
     public static class Constants
     {
-        public const int SubscriptionNotificationPerioDays = 3;
-        public const int DebtNotificationPerioDays = 5;
+        public const int SubscriptionNotificationPeriodDays = 3;
+        public const int DebtNotificationPeriodDays = 5;
     }
 }

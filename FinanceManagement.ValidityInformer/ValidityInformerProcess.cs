@@ -15,10 +15,10 @@ namespace FinanceManagement.ValidityInformer
         public void ValidateProcess()
         {
             Console.WriteLine("Started");
-            var startAsync = Validate();
+            var validateTask = Validate();
             // Wait blocks the calling thread until both processors finish; an exception from
             // either is rethrown wrapped in an AggregateException.
-            startAsync.Wait();
+            validateTask.Wait();
             Console.WriteLine("Ended");
         }
 
@@ -27,11 +27,11 @@ namespace FinanceManagement.ValidityInformer
             using var scope = Bootstrapper.Instance.ServiceProvider.CreateScope();
             var serviceProvider = scope.ServiceProvider;
 
-            var subscriptionProcccessor = Helpers.InitializeService<SubscriptionProccessor>(serviceProvider);
-            var debtProcccessor = Helpers.InitializeService<DebtProccessor>(serviceProvider);
+            var subscriptionProcessor = Helpers.InitializeService<SubscriptionProccessor>(serviceProvider);
+            var debtProcessor = Helpers.InitializeService<DebtProccessor>(serviceProvider);
 
-            await subscriptionProcccessor.Process();
-            await debtProcccessor.Process();
+            await subscriptionProcessor.Process();
+            await debtProcessor.Process();
         }
     }
 }

@@ -26,8 +26,7 @@ public partial class HangfireQueueAttribute : JobFilterAttribute, IElectStateFil
         if (context.CandidateState is not ProcessingState) return;
 
         // Only the argument count is checked, not which arguments are present.
-        var argsCount = context.BackgroundJob.Job.Args.Count;
-        if (argsCount == 0)
+        if (context.BackgroundJob.Job.Args.Count == 0)
             throw new BaseException(
                 "No arguments provided. Hangfire job arguments should contain `EventTrackerId` and `CompanyId`!");
     }

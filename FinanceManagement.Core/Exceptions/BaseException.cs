@@ -4,7 +4,7 @@
  */
 namespace FinanceManagement.Core.Exceptions;
 
-public partial class BaseException(string? m = null, System.Exception? e = null) : Exception(m, e)
+public partial class BaseException(string? message = null, System.Exception? innerException = null) : Exception(message, innerException)
 {
     public ExceptionLogSeverity Severity { get; }
     public string UserFriendlyMessage { get; set; }

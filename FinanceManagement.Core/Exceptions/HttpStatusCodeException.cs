@@ -5,7 +5,7 @@ using System.Net;
 
 namespace FinanceManagement.Core.Exceptions;
 
-public partial class HttpStatusCodeException(HttpStatusCode status, string? m = null, Exception? e = null) : BaseException(m, e)
+public partial class HttpStatusCodeException(HttpStatusCode status, string? message = null, Exception? innerException = null) : BaseException(message, innerException)
 {
     public HttpStatusCode Status { get; } = status;
 }

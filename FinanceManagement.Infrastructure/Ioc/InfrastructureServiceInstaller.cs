@@ -21,10 +21,10 @@ namespace FinanceManagement.Infrastructure.Ioc
         public void InstallServices(IConfiguration configuration, IServiceCollection collection, Action<DbContextOptionsBuilder> dbOptions,
             ServiceLifetime lifetime = ServiceLifetime.Scoped)
         {
-            var options = new DbContextOptionsBuilder<FinanceManagementContext>();
-            dbOptions(options);
+            var optionsBuilder = new DbContextOptionsBuilder<FinanceManagementContext>();
+            dbOptions(optionsBuilder);
 
-            collection.Add(new ServiceDescriptor(typeof(FinanceManagementContext), _ => new FinanceManagementContext(options.Options), lifetime));
+            collection.Add(new ServiceDescriptor(typeof(FinanceManagementContext), _ => new FinanceManagementContext(optionsBuilder.Options), lifetime));
             collection.Add(new ServiceDescriptor(typeof(UserRepository), typeof(UserRepository), lifetime));
             collection.Add(new ServiceDescriptor(typeof(IUserOperation), typeof(UserOperation), lifetime));
             collection.Add(new ServiceDescriptor(typeof(IMessageOperation), typeof(MessageOperation), lifetime));

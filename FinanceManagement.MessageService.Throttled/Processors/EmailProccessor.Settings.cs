@@ -12,7 +12,7 @@ namespace FinanceManagement.MessageService.Processors
         private readonly IMailSender _mailSender;
         private CancellationTokenSource _cancellationTokenSource;
         private readonly int _minMailDeliveryDelayInSec = 5;
-        private readonly int _mailProcessedCountMaxSpeedPreMinute = 5;
+        private readonly int _mailProcessedCountMaxSpeedPerMinute = 5;
         private readonly int _minuteMs = 60 * 1000;
         private DateTime _minuteStartedAt = DateTime.UtcNow;
         private int _mailProcessedCountInMinute;

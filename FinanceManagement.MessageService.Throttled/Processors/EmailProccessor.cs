@@ -15,8 +15,8 @@ namespace FinanceManagement.MessageService.Processors
     {
         public EmailProccessor(IMessageOperation messageOperation, IMailSender mailSender)
         {
-            _messageOperation = messageOperation ?? throw new ArgumentNullException(nameof(messageOperation)); ;
-            _mailSender = mailSender ?? throw new ArgumentNullException(nameof(mailSender)); ;
+            _messageOperation = messageOperation ?? throw new ArgumentNullException(nameof(messageOperation));
+            _mailSender = mailSender ?? throw new ArgumentNullException(nameof(mailSender));
         }
 
         public override async Task Process()
@@ -48,7 +48,7 @@ namespace FinanceManagement.MessageService.Processors
                     await Task.Delay(_minMailDeliveryDelayInSec * 1000);
                 }
 
-                var waitMs = _mailProcessedCountFromLastMinute < _mailProcessedCountMaxSpeedPreMinute
+                var waitMs = _mailProcessedCountFromLastMinute < _mailProcessedCountMaxSpeedPerMinute
                     ? _minMailDeliveryDelayInSec * 1000
                     : _minuteMs;
 

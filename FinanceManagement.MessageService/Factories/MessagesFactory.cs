@@ -29,7 +29,7 @@ namespace FinanceManagement.MessageService.Factories
                 NewPasswordLink = newPasswordLink
             };
 
-            var destinationMessage = new MessageDto
+            return new MessageDto
             {
                 CreatedAt = DateTime.Now,
                 From = new User { Email = "noreply@mailer.example" },
@@ -39,8 +39,6 @@ namespace FinanceManagement.MessageService.Factories
                 Subject = EmailMessagesResource.RestorePasswordSubject,
                 Contents = engine.CompileRenderAsync($"{EmailTempatesConstants.Base}/{EmailTempatesConstants.EmailReset}", emailData).Result
             };
-
-            return destinationMessage;
         }
     }
 }

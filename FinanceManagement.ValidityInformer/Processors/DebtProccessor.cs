@@ -1,6 +1,6 @@
 /*
  * Sends a debt reminder for each debt that has a due date and a status other than 3, where the due
- * date is no later than DebtNotificationPerioDays from today. The debt's amount, name and due date
+ * date is no later than DebtNotificationPeriodDays from today. The debt's amount, name and due date
  * go into the notification parameters, and each notification is awaited before the next is sent.
  */
 using FinanceManagement.Core.Enitites;
@@ -27,10 +27,10 @@ namespace FinanceManagement.ValidityInformer.Processors
 
             // The cutoff is midnight of today plus five days. For example, a run on the 10th uses
             // the 15th at 00:00, so a due value later that day waits for the next run.
-            var now = Clock.Now.Date.AddDays(Constants.DebtNotificationPerioDays);
+            var dueCutoff = Clock.Now.Date.AddDays(Constants.DebtNotificationPeriodDays);
 
             // There is no lower bound, so overdue debts match again on every run.
-            var debts = DebtOperation.GetAllForUsers(x => x.Status != 3 && x.Due.HasValue && x.Due.Value <= now, new[] { "Currency" });
+            var debts = DebtOperation.GetAllForUsers(x => x.Status != 3 && x.Due.HasValue && x.Due.Value <= dueCutoff, new[] { "Currency" });
             Console.WriteLine("Finished getting subscriptions");
 
             foreach (var debt in debts)

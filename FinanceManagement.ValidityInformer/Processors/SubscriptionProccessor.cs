@@ -1,6 +1,6 @@
 /*
  * Sends a payment reminder for subscriptions with status 2 that end exactly
- * SubscriptionNotificationPerioDays days from today and have a payment ending that same day. For
+ * SubscriptionNotificationPeriodDays days from today and have a payment ending that same day. For
  * each one, the first matching payment that also has status 2 gives the date and the amount. The
  * amount is raised by the recipient tax rate when the subscription sends tax along with the
  * transaction.
@@ -30,19 +30,19 @@ namespace FinanceManagement.ValidityInformer.Processors
 
             // The job compares dates by equality, so it picks up a subscription only on the run
             // held exactly three days before.
-            var now = Clock.Now.Date.AddDays(Constants.SubscriptionNotificationPerioDays);
+            var dueDate = Clock.Now.Date.AddDays(Constants.SubscriptionNotificationPeriodDays);
 
             // Divisor that turns TaxRateRecipient from a percentage into a fraction.
-            double result = 100;
+            double percentDivisor = 100;
 
             // The query filters payments only by date, so the status check below can still leave
             // no payment.
-            var subscriptions = SubscriptionOperation.GetAllForUsers(x => x.Status == 2 && x.DateTo.Date == now && x.Payments.Any(y => y.DateTo.Date == now), new[] { "Payments", "Currency" });
+            var subscriptions = SubscriptionOperation.GetAllForUsers(x => x.Status == 2 && x.DateTo.Date == dueDate && x.Payments.Any(y => y.DateTo.Date == dueDate), new[] { "Payments", "Currency" });
             Console.WriteLine("Finished getting subscriptions");
 
             foreach (var subscription in subscriptions)
             {
-                var payment = subscription.Payments.FirstOrDefault(y => y.DateTo.Date == now && y.Status == 2);
+                var payment = subscription.Payments.FirstOrDefault(y => y.DateTo.Date == dueDate && y.Status == 2);
 
                 if (payment == null)
                     continue;
@@ -50,7 +50,7 @@ namespace FinanceManagement.ValidityInformer.Processors
                 var amount = payment.Amount;
 
                 // For example, a payment of 50 at a rate of 20 gives 50 + 50 * 20 / 100 = 60.
-                amount += subscription.IsSendTaxAlongTransaction ? (payment.Amount * subscription.TaxRateRecipient) / result : 0;
+                amount += subscription.IsSendTaxAlongTransaction ? (payment.Amount * subscription.TaxRateRecipient) / percentDivisor : 0;
 
                 var notificationParams = new NotificationParams
                 {

@@ -24,7 +24,7 @@ namespace FinanceManagement.Core.Logging.Enrichers
         {
             // This reflection runs for every event; GetEntryAssembly is the process's starting
             // executable, not this library.
-            var assemblyInfo = Assembly
+            var buildIdentifierAttributes = Assembly
                 .GetEntryAssembly()
                 .GetCustomAttributes(typeof(AssemblyMetadataAttribute), true)
                 .Select(a => (AssemblyMetadataAttribute)a)
@@ -33,7 +33,7 @@ namespace FinanceManagement.Core.Logging.Enrichers
 
             // With several matching attributes the first wins; with none, identifier is null and
             // the property is still added with a null value.
-            var identifier = assemblyInfo.Select(a => a.Value).FirstOrDefault();
+            var identifier = buildIdentifierAttributes.Select(a => a.Value).FirstOrDefault();
             logEvent.AddOrUpdateProperty(propertyFactory.CreateProperty("AssemblyBuildIdentifier", identifier));
         }
     }

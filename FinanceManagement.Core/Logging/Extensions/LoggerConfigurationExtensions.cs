@@ -83,19 +83,19 @@ namespace FinanceManagement.Core.Logging.Extensions
             // only the minimum level is read from the Seq section.
             if (enabled)
             {
-                string seqUrl = "";
+                string seqHost = "";
                 if(Environment.GetEnvironmentVariable("IS_DOCKER")=="TRUE")
                 {
-                    seqUrl = "host.docker.internal";
+                    seqHost = "host.docker.internal";
                 }else
                 {
-                    seqUrl = "localhost";
+                    seqHost = "localhost";
                 }
 
                 string minLogLevel = configuration[$"{LoggingConstants.KeyLoggingSettings}:{LoggingConstants.KeySeq}:{LoggingConstants.KeyMinLogLevel}"];
                 // bufferBaseFilename makes the Seq sink write events to local buffer files with
                 // this base name before sending them to the server.
-                return loggerConfiguration.WriteTo.Async(x => x.Seq($"http://{seqUrl}:5341", restrictedToMinimumLevel: minLogLevel.ParseLoggingLevel(), bufferBaseFilename: "._3seq"));
+                return loggerConfiguration.WriteTo.Async(x => x.Seq($"http://{seqHost}:5341", restrictedToMinimumLevel: minLogLevel.ParseLoggingLevel(), bufferBaseFilename: "._3seq"));
             }
             return loggerConfiguration;
         }

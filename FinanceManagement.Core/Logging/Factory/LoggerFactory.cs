@@ -20,19 +20,19 @@ namespace FinanceManagement.Core.Logging.Factory
     {
         public ILogger SeqLogger()
         {   
-            string seqUrl = "";
+            string seqHost = "";
             // Only the exact, case-sensitive value TRUE selects the Docker host; an unset variable
             // or any other value falls back to localhost.
             if(Environment.GetEnvironmentVariable("IS_DOCKER")=="TRUE")
             {
-                seqUrl = "host.docker.internal";
+                seqHost = "host.docker.internal";
             }else
             {
-                seqUrl = "localhost";
+                seqHost = "localhost";
             }
 
             return new LoggerConfiguration().WriteTo
-                .Async(x => x.Seq($"http://{seqUrl}:5341", bufferBaseFilename: "._3seq")).CreateLogger();
+                .Async(x => x.Seq($"http://{seqHost}:5341", bufferBaseFilename: "._3seq")).CreateLogger();
         }
         /// <summary>
         /// Builds Serilog.Console sink.
@@ -43,12 +43,10 @@ namespace FinanceManagement.Core.Logging.Factory
         {
             // ApplicationEnrich also overwrites the static EnvironmentEnricher.EnvironmentName, so
             // the latest name passed in is what every logger using that enricher reports.
-            var logger = new LoggerConfiguration()
+            return new LoggerConfiguration()
                             .ApplicationEnrich(environmentName)
                             .WriteTo.Console()
                             .CreateLogger();
-            
-            return logger;
         }
 
         /// <summary>
@@ -58,12 +56,10 @@ namespace FinanceManagement.Core.Logging.Factory
         /// <returns>Serilog.Core.Logger.</returns>
         public Logger BuildDebugLogger(string environmentName)
         {
-            var logger = new LoggerConfiguration()
+            return new LoggerConfiguration()
                             .ApplicationEnrich(environmentName)
                             .WriteTo.Debug()
                             .CreateLogger();
-
-            return logger;
         }        
     }
 }
