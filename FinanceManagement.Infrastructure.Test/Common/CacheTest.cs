@@ -36,15 +36,15 @@ namespace FinanceManagement.Infrastructure.Test.Common
             string cachekey = Cache.GetKey(typeof(UserDto), UserId);
 
             IUserOperation userOperation = Services.GetService<IUserOperation>();
-            var result = await userOperation.GetUserByIdCached(1);
+            var result = await userOperation.GetUserByIdCached(UserId);
 
             Assert.True(result != null);
 
             // The test expects the entry stored under this key to be a string equal to the key
             // itself.
-            var ck = provider.Get<string>(cachekey);
-            Assert.True(ck.HasValue);
-            Assert.Equal(cachekey, ck.Value);
+            var cachedEntry = provider.Get<string>(cachekey);
+            Assert.True(cachedEntry.HasValue);
+            Assert.Equal(cachekey, cachedEntry.Value);
         }
 
         [Fact]
