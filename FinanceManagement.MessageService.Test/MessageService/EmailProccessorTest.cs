@@ -80,6 +80,8 @@ namespace FinanceManagement.Infrastructure.Test.MessageService
             await loop;
 
             await context.Entry(row).ReloadAsync();
+            context.Messages.Remove(row);
+            await context.SaveChangesAsync();
             Assert.Equal((int)MessageStatuses.Pending, row.IdMessageStatus);
         }
     }
